@@ -290,6 +290,7 @@ public class JobTests : Game
         Assert.NotNull(Find("button_buy"));
         Assert.Contains("sound: money", Run("click Shop Buy"));
         Assert.Equal(0, Controller.money);
+        Assert.Equal("0", Text("Money"));
         Assert.Equal(1, PlayerPrefs.GetInt("player_object_02"));
         Assert.Null(Find("button_buy"));
         Run("click Shop Right", "click Shop Buy");

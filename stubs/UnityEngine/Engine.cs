@@ -111,7 +111,7 @@ namespace UnityEngine
         static void Triggers()
         {
             List<Collider> colliders = objects.Where(g => g.live).SelectMany(g => g.components).OfType<Collider>().ToList();
-            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+            List<(Collider, Collider)> now = new List<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
@@ -124,7 +124,7 @@ namespace UnityEngine
                 Send(a.gameObject, method, b);
                 Send(b.gameObject, method, a);
             }
-            touching = now;
+            touching = new HashSet<(Collider, Collider)>(now);
         }
 
         static bool Overlap(Collider a, Collider b)
