@@ -44,12 +44,11 @@ public abstract class Game
     protected static GameObject Find(string name) => GameObject.Find(name);
     protected static string Text(string name) => Find(name).GetComponent<Text>().text;
     protected static Transform Player_Transform => Find("Player").transform;
-    protected static IEnumerable<T> All<T>() where T : Component => Engine.objects.Where(g => g.live).Select(g => g.GetComponent<T>()).Where(c => c != null).ToList();
 
     // A vehicle of the scene moved to x, z and held there.
     protected static Vehicles_Parent Parked_Vehicle(float x, float z)
     {
-        Vehicles_Parent vehicle = All<Vehicles_Parent>().First();
+        Vehicles_Parent vehicle = Engine.Live<Vehicles_Parent>().First();
         vehicle.speed = 0;
         vehicle.can_turn = false;
         vehicle.transform.position = new Vector3(x, 0, z);

@@ -95,7 +95,7 @@ public class JobTests : Game
         Assert.NotNull(Find("Vehicle_Marker"));
         Run("wait 0.15");
         Assert.Null(Find("Vehicle_Marker"));
-        List<Vehicles_Parent> vehicles = All<Vehicles_Parent>().ToList();
+        List<Vehicles_Parent> vehicles = Engine.Live<Vehicles_Parent>().ToList();
         Assert.Equal(3, vehicles.Count);
         Assert.All(vehicles, v => Assert.InRange(v.speed, 10, 80));
 
@@ -110,7 +110,7 @@ public class JobTests : Game
         Assert.InRange(Math.Abs(turning.transform.position.x), 7.1f, 7.3f);
 
         Parked_Vehicle(-5.6f, 200);
-        Vehicles_Parent behind = All<Vehicles_Parent>().Last();
+        Vehicles_Parent behind = Engine.Live<Vehicles_Parent>().Last();
         behind.speed = 40;
         behind.transform.position = new Vector3(-5.6f, 0, 196);
         Run("wait 0.2");
@@ -171,15 +171,15 @@ public class JobTests : Game
         List<GameObject> chunks = Engine.objects.Where(g => g.live && g.name == "level").ToList();
         Assert.Equal(new[] { 0f, Scenes.chunk_length }, chunks.Select(c => c.transform.position.z));
         RoadBlock_Creator creator = Find("RoadBlock_Creator").GetComponent<RoadBlock_Creator>();
-        List<RoadBlock> blocks = All<RoadBlock>().ToList();
+        List<RoadBlock> blocks = Engine.Live<RoadBlock>().ToList();
         Assert.Single(blocks);
         Assert.Contains(blocks[0].transform.position.x, new[] { creator.position_01, creator.position_02, creator.position_03, creator.position_04 });
         Player_Transform.position = new Vector3(0, 0, Scenes.chunk_length / 2 + 119);
         Run("wait 0.05");
-        Assert.Single(All<RoadBlock>());
+        Assert.Single(Engine.Live<RoadBlock>());
         Player_Transform.position = new Vector3(0, 0, Scenes.chunk_length / 2 + 121);
         Run("wait 0.05");
-        Assert.Equal(2, All<RoadBlock>().Count());
+        Assert.Equal(2, Engine.Live<RoadBlock>().Count());
     }
 
     [Fact]

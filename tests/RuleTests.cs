@@ -40,7 +40,7 @@ public class RuleTests : Game
     {
         Boot();
         Run("click Canvas_MainMenu Shop", "click Shop Close", "wait 1.1");
-        Challenger challenger = All<Challenger>().First();
+        Challenger challenger = Engine.Live<Challenger>().First();
         RoadBlock_Creator creator = Find("RoadBlock_Creator").GetComponent<RoadBlock_Creator>();
         RoadBlock block = Object.Instantiate(creator.@object[2]).GetComponent<RoadBlock>();
         block.transform.position = challenger.transform.position + new Vector3(0, 0, 20);

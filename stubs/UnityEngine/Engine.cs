@@ -41,14 +41,14 @@ namespace UnityEngine
         {
             Time.deltaTime = step * Time.timeScale;
             time += Time.deltaTime;
-            foreach (Component c in Scripts())
+            foreach (MonoBehaviour c in Live<MonoBehaviour>())
                 if (!c.started)
                 {
                     Awake(c);
                     c.started = true;
-                    if (Call(c, "Start", null) is IEnumerator routine) StartCoroutine((MonoBehaviour)c, routine);
+                    if (Call(c, "Start", null) is IEnumerator routine) StartCoroutine(c, routine);
                 }
-            foreach (Component c in Scripts())
+            foreach (MonoBehaviour c in Live<MonoBehaviour>())
                 if (c.started) Call(c, "Update", null);
             foreach (Coroutine co in coroutines.ToArray())
                 if (co.owner.gameObject.destroyed) coroutines.Remove(co);
@@ -65,7 +65,8 @@ namespace UnityEngine
             }
         }
 
-        static List<Component> Scripts() => objects.Where(g => g.live).SelectMany(g => g.components).Where(c => c is MonoBehaviour).ToList();
+        // The components of type T on active scene objects, in the order the objects were made.
+        public static List<T> Live<T>() => objects.Where(g => g.live).SelectMany(g => g.components).OfType<T>().ToList();
 
         internal static void Awake(Component c)
         {
@@ -110,7 +111,7 @@ namespace UnityEngine
         // Two active colliders under different roots, one of them a trigger, whose boxes overlap.
         static void Triggers()
         {
-            List<Collider> colliders = objects.Where(g => g.live).SelectMany(g => g.components).OfType<Collider>().ToList();
+            List<Collider> colliders = Live<Collider>();
             List<(Collider, Collider)> now = new List<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -148,17 +149,17 @@ namespace UnityEngine
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy = CopyTree(original, null, map);
             copy.name = original.name + "(Clone)";
+            Object Map(Object o) => o != null && map.TryGetValue(o, out Object mapped) ? mapped : o;
             foreach (Component c in map.Values.OfType<Component>())
                 for (Type t = c.GetType(); t != typeof(Object); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                     {
                         object value = f.GetValue(c);
-                        if (value is Object o && map.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
-                        if (value is Object[] array && array.Any(e => e != null && map.ContainsKey(e)))
+                        if (value is Object o) f.SetValue(c, Map(o));
+                        if (value is Object[] array && array.Any(e => Map(e) != e))
                         {
                             Array copied = (Array)array.Clone();
-                            for (int i = 0; i < array.Length; i++)
-                                if (array[i] != null && map.TryGetValue(array[i], out mapped)) copied.SetValue(mapped, i);
+                            for (int i = 0; i < array.Length; i++) copied.SetValue(Map(array[i]), i);
                             f.SetValue(c, copied);
                         }
                     }
