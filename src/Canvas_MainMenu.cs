@@ -21,9 +21,8 @@ public class Canvas_MainMenu : MonoBehaviour
 		// run.
 		if (Input.GetMouseButtonDown(0) && Input.mousePosition.y > 200)
 		{
-			// can_play is set before the HUD is spawned so counters start updating on their first
-			// frame.
-			Controller.can_play = true;
+			// Play stays off until the countdown turns it on.
+			Controller.can_play = false;
 			Instantiate(score);
 			Instantiate(distance);
 			Instantiate(countdown);

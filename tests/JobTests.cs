@@ -18,10 +18,12 @@ public class JobTests : Game
         Run("tap 400 201");
         Assert.Null(Find("Tutorial"));
         Assert.Null(Find("Canvas_MainMenu"));
-        Assert.True(Controller.can_play);
+        Assert.False(Controller.can_play);
         Assert.NotNull(Find("Score(Clone)"));
         Assert.NotNull(Find("Distance(Clone)"));
         Assert.NotNull(Find("CountDown(Clone)"));
+        Run("wait 1");
+        Assert.True(Controller.can_play);
 
         Boot();
         Run("down Escape");
