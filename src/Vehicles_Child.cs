@@ -15,15 +15,15 @@ public class Vehicles_Child : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        GameObject object_obj = UnityEngine.Object.Instantiate<GameObject>(@object[UnityEngine.Random.Range(0, object_qty)]);
+        GameObject vehicle = UnityEngine.Object.Instantiate<GameObject>(@object[UnityEngine.Random.Range(0, object_qty)]);
         float x = transform.position.x;
-        Vector3 position = object_obj.transform.position;
+        Vector3 position = vehicle.transform.position;
         position.x = x;
-        object_obj.transform.position = position;
+        vehicle.transform.position = position;
         float z = transform.position.z;
-        position = object_obj.transform.position;
+        position = vehicle.transform.position;
         position.z = z;
-        object_obj.transform.position = position;
+        vehicle.transform.position = position;
         // The chosen prefab is spawned at this marker. After 0.1 seconds the parent, along with
         // this marker, is destroyed.
         yield return new WaitForSeconds(0.1f);
