@@ -28,7 +28,7 @@ public class Distance_Controller : MonoBehaviour
 		{
 			player = GameObject.Find("Player");
 		}
-		if (Controller.can_play == true)
+		if (Controller.can_play)
 		{
 			// Speed is divided by 8 to give displayed distance; at 16 units/s for one second the
 			// counter gains 2.

@@ -20,8 +20,7 @@ public class HighSpeed_Controller : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool playing = true;
-		if (Controller.can_play == playing)
+		if (Controller.can_play)
 		{
 			if (Player.turbo_qty > 2)
 			{
@@ -31,19 +30,14 @@ public class HighSpeed_Controller : MonoBehaviour
 				{
 					float newX = gameObject.transform.parent.transform.localPosition.x + 400 * Time.deltaTime;
 					Vector3 pos = gameObject.transform.parent.transform.localPosition;
-					float x = newX;
-					pos.x = x;
-					Vector3 newPos = pos;
-					gameObject.transform.parent.transform.localPosition = newPos;
+					pos.x = newX;
+					gameObject.transform.parent.transform.localPosition = pos;
 				}
 				if (gameObject.transform.parent.transform.localPosition.x > -141)
 				{
-					int xmax = -141;
 					Vector3 pos = gameObject.transform.parent.transform.localPosition;
-					float x = xmax;
-					pos.x = x;
-					Vector3 newPos = pos;
-					gameObject.transform.parent.transform.localPosition = newPos;
+					pos.x = -141;
+					gameObject.transform.parent.transform.localPosition = pos;
 				}
 				// The bonus only grows while turbo_qty is above 2, at 20 per second.
 				highspeed += 20 * Time.deltaTime;
@@ -54,10 +48,8 @@ public class HighSpeed_Controller : MonoBehaviour
 				// agree for the stop at -400 to hold.
 				float newX = gameObject.transform.parent.transform.position.x - 400 * Time.deltaTime;
 				Vector3 pos = gameObject.transform.parent.transform.position;
-				float x = newX;
-				pos.x = x;
-				Vector3 newPos = pos;
-				gameObject.transform.parent.transform.position = newPos;
+				pos.x = newX;
+				gameObject.transform.parent.transform.position = pos;
 			}
 		}
 		GetComponent<Text>().text = highspeed.ToString("f0");

@@ -35,10 +35,8 @@ public class Level_Trigger : MonoBehaviour
 			// prefab x and y.
 			float z = this.gameObject.transform.parent.transform.position.z + distance;
 			Vector3 pos = newLevel.transform.position;
-			float posZ = z;
-			pos.z = posZ;
-			Vector3 value = pos;
-			newLevel.transform.position = value;
+			pos.z = z;
+			newLevel.transform.position = pos;
 			newLevel.name = "level";
 		}
 	}

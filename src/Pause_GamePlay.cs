@@ -8,10 +8,9 @@ public class Pause_GamePlay : MonoBehaviour
 
 	public virtual void Pause()
 	{
-		bool playing = true;
 		// The guard makes repeat presses do nothing, so only one pause object is spawned per
 		// pause.
-		if (!Controller.paused && Controller.can_play == playing)
+		if (!Controller.paused && Controller.can_play)
 		{
 			// Freezing timeScale stops deltaTime-driven motion and counters; whatever resumes play
 			// must restore it.

@@ -24,7 +24,6 @@ public class Position_Controller : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool playing = true;
 		// Every position of 3 or more gets "th", so 21, 22 and 23 read "21th", "22th" and "23th";
 		// values below 1 show no text update.
 		if (position == 1)
@@ -39,26 +38,21 @@ public class Position_Controller : MonoBehaviour
 		{
 			GetComponent<Text>().text = position + "th";
 		}
-		if (Controller.can_play == playing)
+		if (Controller.can_play)
 		{
 			// Same slide-in as the progress bar: down at 300 units/s, then clamped to y = 348.
 			if (transform.localPosition.y > 348)
 			{
 				float newY = transform.localPosition.y - 300 * Time.deltaTime;
 				Vector3 pos = transform.localPosition;
-				float y = newY;
-				pos.y = y;
-				Vector3 newPos = pos;
-				transform.localPosition = newPos;
+				pos.y = newY;
+				transform.localPosition = pos;
 			}
 			if (transform.localPosition.y < 348)
 			{
-				int ymin = 348;
 				Vector3 pos = transform.localPosition;
-				float y = ymin;
-				pos.y = y;
-				Vector3 newPos = pos;
-				transform.localPosition = newPos;
+				pos.y = 348;
+				transform.localPosition = pos;
 			}
 		}
 	}

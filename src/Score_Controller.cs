@@ -10,12 +10,11 @@ public class Score_Controller : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num = 0;
 		// As with distance, the next score table keeps the carried-over score instead of zeroing
 		// it.
 		if (gameObject.transform.root.name != "Canvas_ScoreTable_Next(Clone)")
 		{
-			score = num;
+			score = 0;
 		}
 	}
 

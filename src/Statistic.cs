@@ -14,51 +14,43 @@ public class Statistic : MonoBehaviour {
     void Update() {
         // Each model sets a fixed speed and power width, e.g. model 3 gives 0.56 and 0.55.
         if (Shop.player_object == 1) {
-            var scale_x = 0.5f;
             var scale = speed.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.5f;
             speed.transform.localScale = scale;
         }
         if (Shop.player_object == 1) {
-            var scale_x = 0.3f;
             var scale = power.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.3f;
             power.transform.localScale = scale;
         }
         if (Shop.player_object == 2) {
-            var scale_x = 0.52f;
             var scale = speed.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.52f;
             speed.transform.localScale = scale;
         }
         if (Shop.player_object == 2) {
-            var scale_x = 0.34f;
             var scale = power.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.34f;
             power.transform.localScale = scale;
         }
         if (Shop.player_object == 3) {
-            var scale_x = 0.56f;
             var scale = speed.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.56f;
             speed.transform.localScale = scale;
         }
         if (Shop.player_object == 3) {
-            var scale_x = 0.55f;
             var scale = power.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.55f;
             power.transform.localScale = scale;
         }
         if (Shop.player_object == 4) {
-            var scale_x = 0.64f;
             var scale = speed.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.64f;
             speed.transform.localScale = scale;
         }
         if (Shop.player_object == 4) {
-            var scale_x = 0.7f;
             var scale = power.transform.localScale;
-            scale.x = scale_x;
+            scale.x = 0.7f;
             power.transform.localScale = scale;
         }
     }

@@ -22,7 +22,7 @@ public class Timer_Controller : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (Controller.can_play == true)
+		if (Controller.can_play)
 		{
 			time -= Time.deltaTime;
 			if (time < 0) time = 0;
